@@ -1,0 +1,23 @@
+namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
+{
+    public enum DockState
+    {
+        Docked,
+        Floated
+    }
+
+    public enum DockRegion
+    {
+        Left,
+        Top,
+        Right,
+        Bottom,
+        Fill
+    }
+
+    public enum DisplayMode
+    {
+        Normal,
+        AutoHide
+    }
+}
