@@ -329,13 +329,13 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
 
         private void AutoHideCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            if ((DockPaneLayout.GetDisplayMode(dockPane.Content) == DisplayMode.Normal))
+            if ((DockPaneLayout.GetDisplayMode((UIElement)dockPane.Content) == DisplayMode.Normal))
             {
-                DockPaneLayout.SetDisplayMode(dockPane.Content, DisplayMode.AutoHide);
+                DockPaneLayout.SetDisplayMode((UIElement)dockPane.Content, DisplayMode.AutoHide);
             }
             else
             {
-                DockPaneLayout.SetDisplayMode(dockPane.Content, DisplayMode.Normal);
+                DockPaneLayout.SetDisplayMode((UIElement)dockPane.Content, DisplayMode.Normal);
             }
         }
     }

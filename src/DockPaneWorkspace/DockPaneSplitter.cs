@@ -122,14 +122,14 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
         {
             VerticalChange = 0.0;
             HorizontalChange = 0.0;
-            if ((DockPaneLayout.GetDisplayMode(DockPane.Content) == DisplayMode.Normal))
+            if ((DockPaneLayout.GetDisplayMode((UIElement)DockPane.Content) == DisplayMode.Normal))
             {
                 GetMaxHorizontalChange();
                 GetMinHorizontalChange();
                 GetMaxVerticalChange();
                 GetMinVerticalChange();
             }
-            else if ((DockPaneLayout.GetDisplayMode(DockPane.Content) == DisplayMode.AutoHide))
+            else if ((DockPaneLayout.GetDisplayMode((UIElement)DockPane.Content) == DisplayMode.AutoHide))
             {
                 GetMaxAutoHideHorizontalChange();
                 GetMinAutoHideHorizontalChange();
@@ -142,11 +142,11 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
         private void TurnOffAdorner()
         {
             AdornerLayer.GetAdornerLayer(dockPane.DockPaneLayout).Remove(DockPaneSplitterAdorner);
-            if ((DockPaneLayout.GetDisplayMode(DockPane.Content) == DisplayMode.Normal))
+            if ((DockPaneLayout.GetDisplayMode((UIElement)DockPane.Content) == DisplayMode.Normal))
             {
                 ApplySizeChanges();
             }
-            else if ((DockPaneLayout.GetDisplayMode(DockPane.Content) == DisplayMode.AutoHide))
+            else if ((DockPaneLayout.GetDisplayMode((UIElement)DockPane.Content) == DisplayMode.AutoHide))
             {
                 ApplyAutoHideSizeChanges();
             }
@@ -158,25 +158,25 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
             if ((dock == Dock.Top))
             {
                 DockPaneLayout.SetDockPaneHeight(
-                    dockPane.Content,
+                    (UIElement)dockPane.Content,
                     Math.Max(dockPane.ActualHeight + VerticalChange, dockPane.MinHeight));
             }
             else if ((dock == Dock.Bottom))
             {
                 DockPaneLayout.SetDockPaneHeight(
-                    dockPane.Content,
+                    (UIElement)dockPane.Content,
                     Math.Max(dockPane.ActualHeight - VerticalChange, dockPane.MinHeight));
             }
             else if ((dock == Dock.Left))
             {
                 DockPaneLayout.SetDockPaneWidth(
-                    dockPane.Content,
+                    (UIElement)dockPane.Content,
                     Math.Max(dockPane.ActualWidth + HorizontalChange, dockPane.MinWidth));
             }
             else if ((dock == Dock.Right))
             {
                 DockPaneLayout.SetDockPaneWidth(
-                    dockPane.Content,
+                    (UIElement)dockPane.Content,
                     Math.Max(dockPane.ActualWidth - HorizontalChange, dockPane.MinWidth));
             }
         }
@@ -207,7 +207,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
                         {
                             if ((((DockPanel.GetDock(i) == Dock.Left)
                                         || (DockPanel.GetDock(i) == Dock.Right))
-                                        && (DockPaneLayout.GetDisplayMode(i.Content) == DisplayMode.Normal)))
+                                        && (DockPaneLayout.GetDisplayMode((UIElement)i.Content) == DisplayMode.Normal)))
                             {
                                 maxHorizontalChange -= i.ActualWidth;
                             }
@@ -256,7 +256,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
                         {
                             if ((((DockPanel.GetDock(i) == Dock.Left)
                                         || (DockPanel.GetDock(i) == Dock.Right))
-                                        && (DockPaneLayout.GetDisplayMode(i.Content) == DisplayMode.Normal)))
+                                        && (DockPaneLayout.GetDisplayMode((UIElement)i.Content) == DisplayMode.Normal)))
                             {
                                 minHorizontalChange += i.ActualWidth;
                             }
@@ -289,7 +289,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
                         {
                             if ((((DockPanel.GetDock(i) == Dock.Top)
                                         || (DockPanel.GetDock(i) == Dock.Bottom))
-                                        && (DockPaneLayout.GetDisplayMode(i.Content) == DisplayMode.Normal)))
+                                        && (DockPaneLayout.GetDisplayMode((UIElement)i.Content) == DisplayMode.Normal)))
                             {
                                 maxVerticalChange -= i.ActualHeight;
                             }
@@ -338,7 +338,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
                         {
                             if ((((DockPanel.GetDock(i) == Dock.Top)
                                         || (DockPanel.GetDock(i) == Dock.Bottom))
-                                        && (DockPaneLayout.GetDisplayMode(i.Content) == DisplayMode.Normal)))
+                                        && (DockPaneLayout.GetDisplayMode((UIElement)i.Content) == DisplayMode.Normal)))
                             {
                                 minVerticalChange += i.ActualHeight;
                             }
@@ -366,25 +366,25 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
             if ((dock == Dock.Top))
             {
                 DockPaneLayout.SetAutoHideHeight(
-                    dockPane.Content,
+                    (UIElement)dockPane.Content,
                     Math.Max(dockPane.ActualHeight + VerticalChange, dockPane.MinHeight));
             }
             else if ((dock == Dock.Bottom))
             {
                 DockPaneLayout.SetAutoHideHeight(
-                    dockPane.Content,
+                    (UIElement)dockPane.Content,
                     Math.Max(dockPane.ActualHeight - VerticalChange, dockPane.MinHeight));
             }
             else if ((dock == Dock.Left))
             {
                 DockPaneLayout.SetAutoHideWidth(
-                    dockPane.Content,
+                    (UIElement)dockPane.Content,
                     Math.Max(dockPane.ActualWidth + HorizontalChange, dockPane.MinWidth));
             }
             else if ((dock == Dock.Right))
             {
                 DockPaneLayout.SetAutoHideWidth(
-                    dockPane.Content,
+                    (UIElement)dockPane.Content,
                     Math.Max(dockPane.ActualWidth - HorizontalChange, dockPane.MinWidth));
             }
         }
@@ -491,7 +491,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
 
         private void PaneSplitterDragDelta(object sender, DragDeltaEventArgs e)
         {
-            if (DockPaneLayout.GetIsResizable(dockPane.Content))
+            if (DockPaneLayout.GetIsResizable((UIElement)dockPane.Content))
             {
                 Dock dock = DockPanel.GetDock(dockPane);
                 if ((dock == Dock.Top))

@@ -2,7 +2,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
 {
     public enum DockState
     {
-        Docked,
+        Dock,
         Floated
     }
 

@@ -8,7 +8,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
     {
         public static readonly double DockPaneSplitterSize = 5;
         public static readonly string DefaultTitle = "dockPane";
-        public static readonly DockState DefaultDockState = DockState.Docked;
+        public static readonly DockState DefaultDockState = DockState.Dock;
         public static readonly DockRegion DefaultDockRegion = DockRegion.Left;
         public static readonly Point DefaultFloatLocation = new Point(0, 0);
         public static readonly bool DefaultIsFloatable = true;

@@ -326,7 +326,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
             DockPane pane = (DockPane)e.Item;
             UIElement element = (UIElement)pane.Content;
             e.Accepted = false;
-            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.Dock) {
+            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.Normal) {
                 e.Accepted = true;
             }
         }
@@ -459,6 +459,9 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
                 UIElement oldFillElement = (UIElement)fillDockPane.Content;
                 if (items.Contains(oldFillElement)) {
                     TransferSettings(oldFillElement, element);
+                    if (items.IndexOf(oldFillElement) < index) {
+                        --index;
+                    }
                     InternalRemove(oldFillElement);
                 }
                 if (!items.Contains(oldFillElement)) {
