@@ -501,7 +501,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
             if (FocusManager.GetFocusedElement(this) == DockPane.GetDockPane(element)) {
                 ActivateNextAvailableElement(element);
             }
-            if (GetDockState(element) == DockState.Dock) {
+            if (items.Contains(element)) {
                 if (element == fillDockPane.Content) {
                     fillDockPane.Content = CreateDummyFillElement();
                 } else {
