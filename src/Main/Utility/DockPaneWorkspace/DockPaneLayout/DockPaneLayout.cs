@@ -706,7 +706,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
         /// </summary>
         public override void Clear() {
             for(int i = items.Count, j = 0; j < i; ++j) {
-                RemoveAt(0);
+                RemoveAt(items.Count - i + j); // skips the elements whose removal was cancelled
             }
         }
         /// <summary>
