@@ -52,10 +52,10 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
        {
            base.OnPropertyChanged(e);
            if (e.Property != AutoHideTab.DockPaneProperty || e.NewValue == null) return;
-           UIElement dockPaneLayout = (UIElement)this.DockPane.Content;
-           if (dockPaneLayout == null) return;
+           UIElement content = (UIElement)this.DockPane.Content;
+           if (content == null) return;
 
-           AutoHideTab.SetAutoHideTab(dockPaneLayout,this);
+           AutoHideTab.SetAutoHideTab(content,this);
            LostFocusEventManager.AddListener(this.DockPane,this);
        }
 
