@@ -77,7 +77,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
 
         public static void SetActiveAutoHidePane(UIElement element, AutoHidePane value)
         {
-            element.SetValue(AutoHidePane.ActiveAutoHidePaneProperty, (object)value);
+            element.SetValue(AutoHidePane.ActiveAutoHidePaneProperty, value);
         }
 
         public static AutoHidePane GetActiveAutoHidePane(UIElement element)

@@ -105,7 +105,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace
             UIElement content = this.Content as UIElement;
 
             if (content != null && DockPaneLayout.Contains(content))
-                DockPaneLayout.InternalActivate(this.Content as UIElement);
+                DockPaneLayout.InternalActivate(content);
 
             if (FocusManager.GetFocusedElement(DockPaneLayout) != this) // this pane failed to get focus
                 return false;

@@ -75,7 +75,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
                 DependencyProperty.RegisterAttached(
                     "IsFloatable", typeof(bool), typeof(DockPaneLayout),
                     new PropertyMetadata(
-                        true,
+                        DockPaneWorkspaceConstants.DefaultIsFloatable,
                         PropertyChangedCallback
                     )
                 );
@@ -326,7 +326,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
             DockPane pane = (DockPane)e.Item;
             UIElement element = (UIElement)pane.Content;
             e.Accepted = false;
-            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.Normal) {
+            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == DisplayMode.Normal) {
                 e.Accepted = true;
             }
         }
@@ -334,7 +334,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
             DockPane pane = (DockPane)e.Item;
             UIElement element = (UIElement)pane.Content;
             e.Accepted = false;
-            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Left) {
+            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Left) {
                 e.Accepted = true;
             }
         }
@@ -342,7 +342,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
             DockPane pane = (DockPane)e.Item;
             UIElement element = (UIElement)pane.Content;
             e.Accepted = false;
-            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Top) {
+            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Top) {
                 e.Accepted = true;
             }
         }
@@ -350,7 +350,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
             DockPane pane = (DockPane)e.Item;
             UIElement element = (UIElement)pane.Content;
             e.Accepted = false;
-            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Right) {
+            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Right) {
                 e.Accepted = true;
             }
         }
@@ -358,7 +358,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
             DockPane pane = (DockPane)e.Item;
             UIElement element = (UIElement)pane.Content;
             e.Accepted = false;
-            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Bottom) {
+            if (element != null && GetDockState(element) == DockState.Dock && GetDisplayMode(element) == DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Bottom) {
                 e.Accepted = true;
             }
         }
@@ -600,7 +600,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
                         dockPane.DockPaneLayout.OnDockPaneSizeChanged(element);
                     } else if (e.Property == DisplayModeProperty) {
                         dockPane.DockPaneLayout.RefreshViews();
-                        if ((DisplayMode)e.NewValue == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.AutoHide) {
+                        if ((DisplayMode)e.NewValue == DisplayMode.AutoHide) {
                             SetAutoHideHeight((UIElement)dockPane.Content, GetDockPaneHeight((UIElement)dockPane.Content));
                             SetAutoHideWidth((UIElement)dockPane.Content, GetDockPaneWidth((UIElement)dockPane.Content));
                         }
@@ -618,7 +618,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
                     DockRegion dockRegion = (DockRegion)value;
                     if (GetDockState(element) == DockState.Dock && dockRegion != GetDockRegion(element)) {
                         if (dockRegion == DockRegion.Fill) {
-                            if (GetDisplayMode(element) == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.AutoHide) {
+                            if (GetDisplayMode(element) == DisplayMode.AutoHide) {
                                 throw new ArgumentException();
                             }
                             DockRegion returnRegion = GetDockRegion(element);
@@ -683,7 +683,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace {
         private static object CoerceDisplayModeCallback(DependencyObject d, object value) {
             if (d is UIElement) {
                 UIElement element = (UIElement)d;
-                if ((DisplayMode)value == global::Welbetor.IA.iPCS.Platform.View.CWF.LayoutManager.DockPaneWorkspace.DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Fill) {
+                if ((DisplayMode)value == DisplayMode.AutoHide && GetDockRegion(element) == DockRegion.Fill) {
                     throw new ArgumentException();
                 }
             }
